@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class enemyCounter : MonoBehaviour
+{
+    private characterController characterControllerScript;
+    private enemyGenerator enemyGeneratorScript;
+    //---
+    public void Awake()
+    {
+        characterControllerScript = (characterController)transform.parent.GetComponent(typeof(characterController));
+        enemyGeneratorScript = (enemyGenerator)transform.parent.GetComponent(typeof(enemyGenerator));
+    }
+    //---
+    public void OnTriggerEnter(Collider coll)
+    {
+        if (coll.tag == "friend")
+        {
+            characterControllerScript.numberOfEnemyMeets = characterControllerScript.numberOfEnemyMeets + 1;
+            enemyGeneratorScript.peopleChecker(coll.gameObject);
+        }
+    }
+    public void OnTriggerExit(Collider coll)
+    {
+        if (coll.tag == "enemy")
+        {
+            characterControllerScript.numberOfEnemyMeets = characterControllerScript.numberOfEnemyMeets + 1;
+            enemyGeneratorScript.peopleChecker(coll.gameObject);
+        }
+    }
+}

@@ -3,12 +3,12 @@ using UnityEngine;
 public class enemyCounter : MonoBehaviour
 {
     private characterController characterControllerScript;
-    private enemyGenerator enemyGeneratorScript;
+    private enemySpawner enemyGeneratorScript;
     //---
     public void Awake()
     {
         characterControllerScript = (characterController)transform.parent.GetComponent(typeof(characterController));
-        enemyGeneratorScript = (enemyGenerator)transform.parent.GetComponent(typeof(enemyGenerator));
+        enemyGeneratorScript = (enemySpawner)transform.parent.GetComponent(typeof(enemySpawner));
     }
     //---
     public void OnTriggerEnter(Collider coll)

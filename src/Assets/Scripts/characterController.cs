@@ -5,7 +5,7 @@ public class characterController : MonoBehaviour
     public GameObject gameOverObject;
     //-------------------------------------------------------------------
     private GuiManager GuiManagerScript;
-    private enemyGenerator enemyGeneratorScript;
+    private enemySpawner enemyGeneratorScript;
     //-------------------------------------------------------------------
     private Transform cameraTransform;
     public Material charaacterMainMaterial;
@@ -126,7 +126,7 @@ public class characterController : MonoBehaviour
         {
             //=========================To call scripts
             GuiManagerScript = (GuiManager)gameObject.GetComponent(typeof(GuiManager));
-            enemyGeneratorScript = (enemyGenerator)gameObject.GetComponent(typeof(enemyGenerator));
+            enemyGeneratorScript = (enemySpawner)gameObject.GetComponent(typeof(enemySpawner));
             cameraTransform = GameObject.Find("Main Camera").transform;
             characterTextObjectmesh = characterTextObject.GetComponent<TextMesh>();
             //===================
@@ -603,7 +603,7 @@ public class characterController : MonoBehaviour
         characterTextObjectmesh.text = "my birthday GUESTS!";
         lastTimeCharacterTextChanged = Time.frameCount;
         GuiManager.ifShowAntThing = true;
-        enemyGenerator.ifGenerate = true;//---------
+        enemySpawner.ifGenerate = true;//---------
         musicManager.ifplay = true;//---------
         
         renderer.material = charaacterMainMaterial;

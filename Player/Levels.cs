@@ -37,6 +37,7 @@ public static class Levels
         player.characterTextObject.AddComponent<TextMesh>();
         player.characterTextObjectCloud = Shown("cloud", "Untagged", 0, 0, 2, "cloud");
         player.characterTextObjectCloud.renderer.enabled = false;
+        player.characterTextObjectCloud.transform.parent = player.characterTextObject.transform;
         player.gameOverObject = Shown("gameOver", "Untagged", 0, 0, 10, "gameOver");
         player.gameOverObject.active = false;
         player.CharactertextLifeTime = 120;
@@ -48,6 +49,7 @@ public static class Levels
         player.bulletFireRate = 10;
         player.Hp = 50;
         player.Ammo = 50;
+        player.speedFoodEffectOnWalkingSpeed = 0.05f;
         player.minAndMaxOfXAxis = new Vector2(-2, 2);
         player.minAndMaxOfYAxis = new Vector2(-2, 2);
 
@@ -61,7 +63,7 @@ public static class Levels
         GameObject counter = new GameObject("counter");
         counter.AddComponent<Collider>();
         counter.AddComponent<enemyCounter>();
-        counter.transform.localScale = new Vector3(16, 16, 16);
+        counter.transform.localScale = new Vector3(8, 8, 8);
         counter.transform.parent = character.transform;
 
         GameObject bulletObject = Shown("bullet", "Untagged", 0, 0, 0.5f, "bullet");
@@ -85,6 +87,7 @@ public static class Levels
         manager.crazinessMaterial = new Material("crazed");
         manager.escapingMaterial = new Material("escaping");
         manager.walkingSpeed = 0.08f;
+        manager.depthOfFear = 2;
         spawner.enemyRefrence = Engine.Prefab(guest).transform;
 
         spawner.delayBetweanTexting = 30;
@@ -113,7 +116,7 @@ public static class Levels
         Solid("food_scaler", 3, -3);
         Solid("food_health", 6, 9);
         Solid("food_ability", -6, 9);
-        Solid("obstacle", 0, 8);
+        Solid("obstacle", 0, 5);
         Pickup(0, 10, -6, true);
         Pickup(1, -10, -6, false);
         Pickup(2, 6, -10, true);

@@ -41,8 +41,8 @@ static void Print()
     Console.WriteLine("level " + Application.loadedLevel + ", frame " + Time.frameCount);
     foreach (var (kind, text, position) in GUI.shown)
         Console.WriteLine(kind + " \"" + text + "\" at " + position);
-    foreach (GameObject o in Engine.objects.Where(o => o.GetComponent<TextMesh>() && o.GetComponent<TextMesh>().text != ""))
-        Console.WriteLine("text \"" + o.GetComponent<TextMesh>().text + "\" at " + o.transform.position);
+    foreach (TextMesh mesh in Engine.objects.Select(o => o.GetComponent<TextMesh>()).Where(mesh => mesh && mesh.text != ""))
+        Console.WriteLine("text \"" + mesh.text + "\" at " + mesh.transform.position);
     foreach (GameObject o in Engine.objects.Where(o => o.active && o.renderer && o.renderer.enabled))
         Console.WriteLine(o.name + " [" + o.tag + "] at " + o.transform.position + " scale " + o.transform.localScale.x.ToString(CultureInfo.InvariantCulture)
             + " material " + o.renderer.material?.name);

@@ -156,6 +156,10 @@ public class GameTests
         Assert.Equal(0.5f * 2.75f / 2, shot.transform.localScale.x, 4);
         Assert.Equal(49, player.Ammo);
         Assert.True(player.audio.isPlaying);
+        Eat("food_speed");
+        player.transform.position = new Vector3();
+        Run(6, "Fire1");
+        Assert.Equal(0.5f, Named("bullet(Clone)").Last().transform.localScale.x, 4);
     }
 
     [Fact]

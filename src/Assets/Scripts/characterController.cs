@@ -568,7 +568,7 @@ public class characterController : MonoBehaviour
         transform.localScale=new Vector3(transform.localScale.x + (scalingConst * scaleFoodEffectOnScale), transform.localScale.y, transform.localScale.z); ;//scaler food scalingConst=+1 && sizePluser scalingConst=-1
         transform.localScale = new Vector3(transform.localScale.x, transform.localScale.y + (scalingConst * scaleFoodEffectOnScale), transform.localScale.z);
         //---
-        bulletScaleFinalConst = (scalingConst * bulletScaleFinalConst * (transform.localScale.x)) / (transform.localScale.x -(scalingConst * scaleFoodEffectOnScale));
+        bulletScaleFinalConst = (bulletScaleFinalConst * (transform.localScale.x)) / (transform.localScale.x -(scalingConst * scaleFoodEffectOnScale));
     }
 
     public void foodSpeeding(int scalingConst, Collider coll)//for food walking speed

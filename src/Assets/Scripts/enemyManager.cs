@@ -27,21 +27,21 @@ public class enemyManager : MonoBehaviour
 		enemyGeneratorScript = GameObject.Find("character").GetComponent<enemySpawner>();
 		characterRefrence = GameObject.Find("character").transform;
 		onInstantiateCharacterScale = characterRefrence.localScale.x;
-		trail = ((Component) this).GetComponent<TrailRenderer>();
-		trail.startWidth = ((Component) this).transform.localScale.x;
-		((Renderer) trail).enabled = false;
+		trail = GetComponent<TrailRenderer>();
+		trail.startWidth = transform.localScale.x;
+		trail.enabled = false;
 	}
 
 
 	public virtual void Start()
 	{
-		walkingSpeed = Mathf.Pow(((Component) this).transform.localScale.x/mainScale, 0.35f)*walkingSpeed;
+		walkingSpeed = Mathf.Pow(transform.localScale.x/mainScale, 0.35f)*walkingSpeed;
 	}
 
 
 	public virtual void rotation()
 	{
-		enemyRotationVector = ((Component) characterRefrence).transform.position - ((Component) this).transform.position;
+		enemyRotationVector = characterRefrence.transform.position - transform.position;
 		if (!(enemyRotationVector.y < 0))
 		{
 			enemyRotationAngle = Vector3.Angle(enemyRotationVector, new Vector3(1, 0, 0));
@@ -50,11 +50,11 @@ public class enemyManager : MonoBehaviour
 		{
 			enemyRotationAngle = 360 - Vector3.Angle(enemyRotationVector, new Vector3(1, 0, 0));
 		}
-		Quaternion tempQuaternion = ((Component) this).transform.rotation;
+		Quaternion tempQuaternion = transform.rotation;
 		Vector3 tempVec = tempQuaternion.eulerAngles;
 		tempVec.z = enemyRotationAngle + 90;
 		tempQuaternion.eulerAngles = tempVec;
-		((Component) this).transform.rotation = tempQuaternion;
+		transform.rotation = tempQuaternion;
 	}
 
 
@@ -62,31 +62,31 @@ public class enemyManager : MonoBehaviour
 	{
 		if (ifReadyForFear)
 		{
-			if (((Component) this).transform.position.x > 60)
-				Destroy(((Component) this).gameObject);
-			if (((Component) this).transform.position.x < -60)
-				Destroy(((Component) this).gameObject);
-			if (((Component) this).transform.position.y < -30)
-				Destroy(((Component) this).gameObject);
-			if (((Component) this).transform.position.y > 30)
-				Destroy(((Component) this).gameObject);
+			if (transform.position.x > 60)
+				Destroy(gameObject);
+			if (transform.position.x < -60)
+				Destroy(gameObject);
+			if (transform.position.y < -30)
+				Destroy(gameObject);
+			if (transform.position.y > 30)
+				Destroy(gameObject);
 		}
-		trail.startWidth = ((Component) this).transform.localScale.x;
+		trail.startWidth = transform.localScale.x;
 		rotation();
 		if (whatKindOfEnemyAmI == 0)
 		{
 			if (!(characterRefrence.localScale.x > onInstantiateCharacterScale))
-				((Component) this).transform.position = ((Component) this).transform.position + ((Vector3) (characterRefrence.position - ((Component) this).transform.position).normalized)*walkingSpeed;
-			else if (!(((Component) this).transform.position.magnitude >= 17))
-				((Component) this).transform.position = ((Component) this).transform.position - ((Vector3) (((Component) characterRefrence).transform.position - ((Component) this).transform.position).normalized)*walkingSpeed;
+				transform.position = transform.position + (characterRefrence.position - transform.position).normalized*walkingSpeed;
+			else if (!(transform.position.magnitude >= 17))
+				transform.position = transform.position - (characterRefrence.transform.position - transform.position).normalized*walkingSpeed;
 		}
 		else
 		{
-			((Component) this).transform.position = ((Vector3) (((Component) characterRefrence).transform.position - ((Component) this).transform.position).normalized)*walkingSpeed + ((Component) this).transform.position;
+			transform.position = (characterRefrence.transform.position - transform.position).normalized*walkingSpeed + transform.position;
 		}
 		if (amIEnemy)
 		{
-			if (!((((Component) this).transform.position - ((Component) characterRefrence).transform.position).magnitude >= depthOfFear))
+			if (!((transform.position - characterRefrence.transform.position).magnitude >= depthOfFear))
 				ifReadyForFear = true;
 		}
 	}
@@ -94,11 +94,11 @@ public class enemyManager : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider coll)
 	{
-		if (!amIFood && ((Component) coll).tag == "crazinessField")
+		if (!amIFood && coll.tag == "crazinessField")
 		{
-			((Component) this).renderer.material = crazinessMaterial;
-			((Renderer) trail).enabled = true;
-			((Component) this).tag = "enemy";
+			renderer.material = crazinessMaterial;
+			trail.enabled = true;
+			tag = "enemy";
 			amIEnemy = true;
 		}
 	}
@@ -106,17 +106,17 @@ public class enemyManager : MonoBehaviour
 
 	public virtual void OnTriggerExit(Collider coll)
 	{
-		if (!amIFood && ((Component) coll).tag == "crazinessField")
+		if (!amIFood && coll.tag == "crazinessField")
 		{
-			((Component) this).renderer.material = normalMaterial;
-			((Renderer) trail).enabled = false;
-			((Component) this).tag = "friend";
+			renderer.material = normalMaterial;
+			trail.enabled = false;
+			tag = "friend";
 			amIEnemy = false;
 			if (ifReadyForFear)
 			{
-				walkingSpeed *= -(float) 1.5;
-				enemyGeneratorScript.peopleSntences_R(((Component) this).gameObject);
-				((Component) this).renderer.material = escapingMaterial;
+				walkingSpeed *= -1.5f;
+				enemyGeneratorScript.peopleSntences_R(gameObject);
+				renderer.material = escapingMaterial;
 				normalMaterial = escapingMaterial;
 			}
 		}

@@ -48,20 +48,20 @@ public class enemySpawner : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		characterControllerComponent = ((Component) this).GetComponent<characterController>();
-		texmesh_1 = ((Component) textRef_1).GetComponent<TextMesh>();
-		texmesh_2 = ((Component) textRef_2).GetComponent<TextMesh>();
-		texmesh_3 = ((Component) textRef_3).GetComponent<TextMesh>();
-		texmesh_R_1 = ((Component) textRef_R_1).GetComponent<TextMesh>();
-		texmesh_R_2 = ((Component) textRef_R_2).GetComponent<TextMesh>();
-		texmesh_R_3 = ((Component) textRef_R_3).GetComponent<TextMesh>();
+		characterControllerComponent = GetComponent<characterController>();
+		texmesh_1 = textRef_1.GetComponent<TextMesh>();
+		texmesh_2 = textRef_2.GetComponent<TextMesh>();
+		texmesh_3 = textRef_3.GetComponent<TextMesh>();
+		texmesh_R_1 = textRef_R_1.GetComponent<TextMesh>();
+		texmesh_R_2 = textRef_R_2.GetComponent<TextMesh>();
+		texmesh_R_3 = textRef_R_3.GetComponent<TextMesh>();
 		enemyGenerationTime = 1 / enemyGenerationRate;
 	}
 
 
 	public virtual void Update()
 	{
-		mainCharacterScale = ((Component) this).transform.localScale;
+		mainCharacterScale = transform.localScale;
 		if (ifGenerate)
 		{
 			enemyGenerator();
@@ -84,17 +84,17 @@ public class enemySpawner : MonoBehaviour
 		randomeFloatNum = Random.Range(minAndMaxOfScaleRandomizing.x, minAndMaxOfScaleRandomizing.y);
 		if (!(Time.time - lastTimeAnEnemyWasCreated < enemyGenerationTime))
 		{
-			newEnemy = (Transform) Instantiate(enemyRefrence, RandomeNum*40f, ((Component) this).transform.rotation);
-			((Component) newEnemy).transform.localScale = new Vector3(randomeFloatNum*mainCharacterScale.x, ((Component) newEnemy).transform.localScale.y, ((Component) newEnemy).transform.localScale.z);
-			((Component) newEnemy).transform.localScale = new Vector3(((Component) newEnemy).transform.localScale.x, randomeFloatNum*mainCharacterScale.y, ((Component) newEnemy).transform.localScale.z);
-			((Component) newEnemy).transform.localScale = new Vector3(((Component) newEnemy).transform.localScale.x, ((Component) newEnemy).transform.localScale.y, randomeFloatNum*mainCharacterScale.z);
+			newEnemy = (Transform) Instantiate(enemyRefrence, RandomeNum*40f, transform.rotation);
+			newEnemy.transform.localScale = new Vector3(randomeFloatNum*mainCharacterScale.x, newEnemy.transform.localScale.y, newEnemy.transform.localScale.z);
+			newEnemy.transform.localScale = new Vector3(newEnemy.transform.localScale.x, randomeFloatNum*mainCharacterScale.y, newEnemy.transform.localScale.z);
+			newEnemy.transform.localScale = new Vector3(newEnemy.transform.localScale.x, newEnemy.transform.localScale.y, randomeFloatNum*mainCharacterScale.z);
 			lastTimeAnEnemyWasCreated = Time.time;
 			enemyGenerationPropertyChangeSpeed();
 			for (int i = 0; i < enemiesArray.Length; i++)
 			{
 				if (enemiesArray[i] == null)
 				{
-					enemiesArray[i] = ((Component) newEnemy).transform;
+					enemiesArray[i] = newEnemy.transform;
 					i = enemiesArray.Length;
 				}
 			}
@@ -104,17 +104,17 @@ public class enemySpawner : MonoBehaviour
 
 	public virtual void peopleChecker(GameObject givenObject)
 	{
-		if (sentenceRef_1 && givenObject.transform.position == ((Component) sentenceRef_1).transform.position)
+		if (sentenceRef_1 && givenObject.transform.position == sentenceRef_1.transform.position)
 			sentenceRef_1 = null;
-		if (sentenceRef_2 && givenObject.transform.position == ((Component) sentenceRef_2).transform.position)
+		if (sentenceRef_2 && givenObject.transform.position == sentenceRef_2.transform.position)
 			sentenceRef_2 = null;
-		if (sentenceRef_3 && givenObject.transform.position == ((Component) sentenceRef_3).transform.position)
+		if (sentenceRef_3 && givenObject.transform.position == sentenceRef_3.transform.position)
 			sentenceRef_3 = null;
-		if (sentenceRef_R_1 && givenObject.transform.position == ((Component) sentenceRef_R_1).transform.position)
+		if (sentenceRef_R_1 && givenObject.transform.position == sentenceRef_R_1.transform.position)
 			sentenceRef_R_1 = null;
-		if (sentenceRef_R_2 && givenObject.transform.position == ((Component) sentenceRef_R_2).transform.position)
+		if (sentenceRef_R_2 && givenObject.transform.position == sentenceRef_R_2.transform.position)
 			sentenceRef_R_2 = null;
-		if (sentenceRef_R_3 && givenObject.transform.position == ((Component) sentenceRef_R_3).transform.position)
+		if (sentenceRef_R_3 && givenObject.transform.position == sentenceRef_R_3.transform.position)
 			sentenceRef_R_3 = null;
 	}
 
@@ -123,25 +123,25 @@ public class enemySpawner : MonoBehaviour
 	{
 		if (sentenceRef_R_1 != null)
 		{
-			((Component) textRef_R_1).transform.position = sentenceRef_R_1.position + new Vector3((sentenceRef_R_1.position - ((Component) this).transform.position).normalized.x*sentenceRef_R_1.localScale.x*0.7f, (sentenceRef_R_1.position - ((Component) this).transform.position).normalized.y*0.7f*sentenceRef_R_1.localScale.x, -(float) 1);
-			((Component) textRef_R_1).transform.rotation = sentenceRef_R_1.rotation;
+			textRef_R_1.transform.position = sentenceRef_R_1.position + new Vector3((sentenceRef_R_1.position - transform.position).normalized.x*sentenceRef_R_1.localScale.x*0.7f, (sentenceRef_R_1.position - transform.position).normalized.y*0.7f*sentenceRef_R_1.localScale.x, -1);
+			textRef_R_1.transform.rotation = sentenceRef_R_1.rotation;
 		}
 		if (sentenceRef_R_2 != null)
 		{
-			((Component) textRef_R_2).transform.position = sentenceRef_R_2.position + new Vector3((sentenceRef_R_2.position - ((Component) this).transform.position).normalized.x*sentenceRef_R_2.localScale.x*0.7f, (sentenceRef_R_2.position - ((Component) this).transform.position).normalized.y*0.7f*sentenceRef_R_2.localScale.x, -(float) 5);
-			((Component) textRef_R_2).transform.rotation = sentenceRef_R_2.rotation;
+			textRef_R_2.transform.position = sentenceRef_R_2.position + new Vector3((sentenceRef_R_2.position - transform.position).normalized.x*sentenceRef_R_2.localScale.x*0.7f, (sentenceRef_R_2.position - transform.position).normalized.y*0.7f*sentenceRef_R_2.localScale.x, -5);
+			textRef_R_2.transform.rotation = sentenceRef_R_2.rotation;
 		}
 		if (sentenceRef_R_3 != null)
 		{
-			((Component) textRef_R_3).transform.position = sentenceRef_R_3.position + new Vector3((sentenceRef_R_3.position - ((Component) this).transform.position).normalized.x*0.7f*sentenceRef_R_3.localScale.x, (sentenceRef_R_3.position - ((Component) this).transform.position).normalized.y*0.7f*sentenceRef_R_3.localScale.x, -(float) 5);
-			((Component) textRef_R_3).transform.rotation = sentenceRef_R_3.rotation;
+			textRef_R_3.transform.position = sentenceRef_R_3.position + new Vector3((sentenceRef_R_3.position - transform.position).normalized.x*0.7f*sentenceRef_R_3.localScale.x, (sentenceRef_R_3.position - transform.position).normalized.y*0.7f*sentenceRef_R_3.localScale.x, -5);
+			textRef_R_3.transform.rotation = sentenceRef_R_3.rotation;
 		}
 		if (sentenceRef_R_1 == null)
-			((Component) textRef_R_1).transform.position = new Vector3((float) 100, (float) 100, (float) 0);
+			textRef_R_1.transform.position = new Vector3(100, 100, 0);
 		if (sentenceRef_R_2 == null)
-			((Component) textRef_R_2).transform.position = new Vector3((float) 100, (float) 100, (float) 0);
+			textRef_R_2.transform.position = new Vector3(100, 100, 0);
 		if (sentenceRef_R_3 == null)
-			((Component) textRef_R_3).transform.position = new Vector3((float) 100, (float) 100, (float) 0);
+			textRef_R_3.transform.position = new Vector3(100, 100, 0);
 	}
 
 
@@ -154,15 +154,15 @@ public class enemySpawner : MonoBehaviour
 				lastTimeTextWasSet = Time.frameCount;
 				sentenceRef_R_1 = givenObject.transform;
 				givenObject = null;
-				texmesh_R_1.text = enemySentecnesArray_2[(int) Mathf.Floor(Random.Range((float) 0, enemySentecnesArray_2.Length - 0.1f))];
+				texmesh_R_1.text = enemySentecnesArray_2[(int) Mathf.Floor(Random.Range(0, enemySentecnesArray_2.Length - 0.1f))];
 			}
 			else
-				((Component) textRef_R_1).transform.position = new Vector3((float) 100, (float) 100, (float) 0);
+				textRef_R_1.transform.position = new Vector3(100, 100, 0);
 		}
 		else
 		{
-			((Component) textRef_R_1).transform.position = sentenceRef_R_1.position + new Vector3((sentenceRef_R_1.position - ((Component) this).transform.position).normalized.x*sentenceRef_R_1.localScale.x*0.7f, (sentenceRef_R_1.position - ((Component) this).transform.position).normalized.y*0.7f*sentenceRef_R_1.localScale.x, -(float) 1);
-			((Component) textRef_R_1).transform.rotation = sentenceRef_R_1.rotation;
+			textRef_R_1.transform.position = sentenceRef_R_1.position + new Vector3((sentenceRef_R_1.position - transform.position).normalized.x*sentenceRef_R_1.localScale.x*0.7f, (sentenceRef_R_1.position - transform.position).normalized.y*0.7f*sentenceRef_R_1.localScale.x, -1);
+			textRef_R_1.transform.rotation = sentenceRef_R_1.rotation;
 		}
 		if (sentenceRef_R_2 == null)
 		{
@@ -171,15 +171,15 @@ public class enemySpawner : MonoBehaviour
 				lastTimeTextWasSet = Time.frameCount;
 				sentenceRef_R_2 = givenObject.transform;
 				givenObject = null;
-				texmesh_R_2.text = enemySentecnesArray_2[(int) Mathf.Floor(Random.Range((float) 0, enemySentecnesArray_2.Length - 0.1f))];
+				texmesh_R_2.text = enemySentecnesArray_2[(int) Mathf.Floor(Random.Range(0, enemySentecnesArray_2.Length - 0.1f))];
 			}
 			else
-				((Component) textRef_R_2).transform.position = new Vector3((float) 100, (float) 100, (float) 0);
+				textRef_R_2.transform.position = new Vector3(100, 100, 0);
 		}
 		else
 		{
-			((Component) textRef_R_2).transform.position = sentenceRef_R_2.position + new Vector3((sentenceRef_R_2.position - ((Component) this).transform.position).normalized.x*sentenceRef_R_2.localScale.x*0.7f, (sentenceRef_R_2.position - ((Component) this).transform.position).normalized.y*0.7f*sentenceRef_R_2.localScale.x, -(float) 5);
-			((Component) textRef_R_2).transform.rotation = sentenceRef_R_2.rotation;
+			textRef_R_2.transform.position = sentenceRef_R_2.position + new Vector3((sentenceRef_R_2.position - transform.position).normalized.x*sentenceRef_R_2.localScale.x*0.7f, (sentenceRef_R_2.position - transform.position).normalized.y*0.7f*sentenceRef_R_2.localScale.x, -5);
+			textRef_R_2.transform.rotation = sentenceRef_R_2.rotation;
 		}
 		if (sentenceRef_R_3 == null)
 		{
@@ -188,15 +188,15 @@ public class enemySpawner : MonoBehaviour
 				lastTimeTextWasSet = Time.frameCount;
 				sentenceRef_R_3 = givenObject.transform;
 				givenObject = null;
-				texmesh_R_3.text = enemySentecnesArray_2[(int) Mathf.Floor(Random.Range((float) 0, enemySentecnesArray_2.Length - 0.1f))];
+				texmesh_R_3.text = enemySentecnesArray_2[(int) Mathf.Floor(Random.Range(0, enemySentecnesArray_2.Length - 0.1f))];
 			}
 			else
-				((Component) textRef_R_3).transform.position = new Vector3((float) 100, (float) 100, (float) 0);
+				textRef_R_3.transform.position = new Vector3(100, 100, 0);
 		}
 		else
 		{
-			((Component) textRef_R_3).transform.position = sentenceRef_R_3.position + new Vector3((sentenceRef_R_3.position - ((Component) this).transform.position).normalized.x*0.7f*sentenceRef_R_3.localScale.x, (sentenceRef_R_3.position - ((Component) this).transform.position).normalized.y*0.7f*sentenceRef_R_3.localScale.x, -(float) 5);
-			((Component) textRef_R_3).transform.rotation = sentenceRef_R_3.rotation;
+			textRef_R_3.transform.position = sentenceRef_R_3.position + new Vector3((sentenceRef_R_3.position - transform.position).normalized.x*0.7f*sentenceRef_R_3.localScale.x, (sentenceRef_R_3.position - transform.position).normalized.y*0.7f*sentenceRef_R_3.localScale.x, -5);
+			textRef_R_3.transform.rotation = sentenceRef_R_3.rotation;
 		}
 	}
 
@@ -208,51 +208,51 @@ public class enemySpawner : MonoBehaviour
 			if (Time.frameCount - lastTimeTextWasSet >= delayBetweanTexting && newEnemy != null)
 			{
 				lastTimeTextWasSet = Time.frameCount;
-				sentenceRef_1 = ((Component) newEnemy).transform;
+				sentenceRef_1 = newEnemy.transform;
 				newEnemy = null;
-				texmesh_1.text = enemySentecnesArray_1[(int) Mathf.Floor(Random.Range((float) 0, enemySentecnesArray_1.Length - 0.1f))];
+				texmesh_1.text = enemySentecnesArray_1[(int) Mathf.Floor(Random.Range(0, enemySentecnesArray_1.Length - 0.1f))];
 			}
 			else
-				((Component) textRef_1).transform.position = new Vector3((float) 100, (float) 100, (float) 0);
+				textRef_1.transform.position = new Vector3(100, 100, 0);
 		}
 		else
 		{
-			((Component) textRef_1).transform.position = sentenceRef_1.position + new Vector3((sentenceRef_1.position - ((Component) this).transform.position).normalized.x*sentenceRef_1.localScale.x*0.7f, (sentenceRef_1.position - ((Component) this).transform.position).normalized.y*0.7f*sentenceRef_1.localScale.x, -(float) 5);
-			((Component) textRef_1).transform.rotation = sentenceRef_1.rotation;
+			textRef_1.transform.position = sentenceRef_1.position + new Vector3((sentenceRef_1.position - transform.position).normalized.x*sentenceRef_1.localScale.x*0.7f, (sentenceRef_1.position - transform.position).normalized.y*0.7f*sentenceRef_1.localScale.x, -5);
+			textRef_1.transform.rotation = sentenceRef_1.rotation;
 		}
 		if (sentenceRef_2 == null)
 		{
 			if (Time.frameCount - lastTimeTextWasSet >= delayBetweanTexting && newEnemy != null)
 			{
 				lastTimeTextWasSet = Time.frameCount;
-				sentenceRef_2 = ((Component) newEnemy).transform;
+				sentenceRef_2 = newEnemy.transform;
 				newEnemy = null;
-				texmesh_2.text = enemySentecnesArray_1[(int) Mathf.Floor(Random.Range((float) 0, enemySentecnesArray_1.Length - 0.1f))];
+				texmesh_2.text = enemySentecnesArray_1[(int) Mathf.Floor(Random.Range(0, enemySentecnesArray_1.Length - 0.1f))];
 			}
 			else
-				((Component) textRef_2).transform.position = new Vector3((float) 100, (float) 100, (float) 0);
+				textRef_2.transform.position = new Vector3(100, 100, 0);
 		}
 		else
 		{
-			((Component) textRef_2).transform.position = sentenceRef_2.position + new Vector3((sentenceRef_2.position - ((Component) this).transform.position).normalized.x*sentenceRef_2.localScale.x*0.7f, (sentenceRef_2.position - ((Component) this).transform.position).normalized.y*0.7f*sentenceRef_2.localScale.x, -(float) 5);
-			((Component) textRef_2).transform.rotation = sentenceRef_2.rotation;
+			textRef_2.transform.position = sentenceRef_2.position + new Vector3((sentenceRef_2.position - transform.position).normalized.x*sentenceRef_2.localScale.x*0.7f, (sentenceRef_2.position - transform.position).normalized.y*0.7f*sentenceRef_2.localScale.x, -5);
+			textRef_2.transform.rotation = sentenceRef_2.rotation;
 		}
 		if (sentenceRef_3 == null)
 		{
 			if (Time.frameCount - lastTimeTextWasSet >= delayBetweanTexting && newEnemy != null)
 			{
 				lastTimeTextWasSet = Time.frameCount;
-				sentenceRef_3 = ((Component) newEnemy).transform;
+				sentenceRef_3 = newEnemy.transform;
 				newEnemy = null;
-				texmesh_3.text = enemySentecnesArray_1[(int) Mathf.Floor(Random.Range((float) 0, enemySentecnesArray_1.Length - 0.1f))];
+				texmesh_3.text = enemySentecnesArray_1[(int) Mathf.Floor(Random.Range(0, enemySentecnesArray_1.Length - 0.1f))];
 			}
 			else
-				((Component) textRef_3).transform.position = new Vector3((float) 100, (float) 100, (float) 0);
+				textRef_3.transform.position = new Vector3(100, 100, 0);
 		}
 		else
 		{
-			((Component) textRef_3).transform.position = sentenceRef_3.position + new Vector3((sentenceRef_3.position - ((Component) this).transform.position).normalized.x*0.7f*sentenceRef_3.localScale.x, (sentenceRef_3.position - ((Component) this).transform.position).normalized.y*0.7f*sentenceRef_3.localScale.x, -(float) 5);
-			((Component) textRef_3).transform.rotation = sentenceRef_3.rotation;
+			textRef_3.transform.position = sentenceRef_3.position + new Vector3((sentenceRef_3.position - transform.position).normalized.x*0.7f*sentenceRef_3.localScale.x, (sentenceRef_3.position - transform.position).normalized.y*0.7f*sentenceRef_3.localScale.x, -5);
+			textRef_3.transform.rotation = sentenceRef_3.rotation;
 		}
 	}
 
@@ -262,7 +262,7 @@ public class enemySpawner : MonoBehaviour
 		RandomeNum = Random.insideUnitCircle;
 		if (!(Time.time - lastTimeAnEnemyWasCreated < enemyGenerationTime))
 		{
-			newEnemy = (Transform) Instantiate(enemyRefrence, RandomeNum*40f, ((Component) this).transform.rotation);
+			newEnemy = (Transform) Instantiate(enemyRefrence, RandomeNum*40f, transform.rotation);
 			lastTimeAnEnemyWasCreated = Time.time;
 			enemyGenerationPropertyChangeSpeed();
 			for (int i = 0; i < enemiesArray.Length; i++)
@@ -271,7 +271,7 @@ public class enemySpawner : MonoBehaviour
 				if (enemiesArray[i] == null)
 				{
 					Debug.Log("1");
-					enemiesArray[i] = ((Component) newEnemy).transform;
+					enemiesArray[i] = newEnemy.transform;
 					i = enemiesArray.Length;
 				}
 			}

@@ -18,22 +18,21 @@ public class musicManager : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool go = true;
 		if (ifplay)
 		{
-			if (((Component) this).audio.isPlaying != go)
+			if (!audio.isPlaying)
 			{
 				if (num == 1)
 				{
-					((Component) this).audio.clip = clip1;
+					audio.clip = clip1;
 					num = 2;
-					((Component) this).audio.Play();
+					audio.Play();
 				}
 				else if (num == 2)
 				{
-					((Component) this).audio.clip = clip2;
+					audio.clip = clip2;
 					num = 1;
-					((Component) this).audio.Play();
+					audio.Play();
 				}
 			}
 		}

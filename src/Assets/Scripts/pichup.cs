@@ -20,17 +20,17 @@ public class pichup : MonoBehaviour
 	public virtual void Awake()
 	{
 		characterRefrence = GameObject.Find("character").transform;
-		characterControllerComponent = ((Component) characterRefrence).gameObject.GetComponent<characterController>();
+		characterControllerComponent = characterRefrence.gameObject.GetComponent<characterController>();
 	}
 
 
 	public virtual void Update()
 	{
-		if (!((((Component) this).transform.position - ((Component) characterRefrence).transform.position).magnitude > 4.5f))
+		if (!((transform.position - characterRefrence.transform.position).magnitude > 4.5f))
 		{
 			if (state == 1)
 			{
-				((Component) this).renderer.material = CrazyMaterial;
+				renderer.material = CrazyMaterial;
 				state = -1;
 			}
 		}
@@ -38,13 +38,13 @@ public class pichup : MonoBehaviour
 		{
 			if (state == -1)
 			{
-				((Component) this).renderer.material = normalMateial;
+				renderer.material = normalMateial;
 				state = 1;
 			}
 		}
 		if (ifAlive)
 		{
-			if ((((Component) this).transform.position - ((Component) characterRefrence).transform.position).magnitude <= pichupRange)
+			if ((transform.position - characterRefrence.transform.position).magnitude <= pichupRange)
 			{
 				switch (pickupKind)
 				{
@@ -63,12 +63,12 @@ public class pichup : MonoBehaviour
 						break;
 				}
 				if (ifDestor)
-					Destroy(((Component) this).gameObject);
+					Destroy(gameObject);
 				else
 				{
 					ifAlive = false;
 					deathFrame = Time.frameCount;
-					((Component) this).renderer.enabled = false;
+					renderer.enabled = false;
 				}
 			}
 		}
@@ -77,7 +77,7 @@ public class pichup : MonoBehaviour
 			if (!(Time.frameCount - deathFrame <= deathDuration))
 			{
 				ifAlive = true;
-				((Component) this).renderer.enabled = true;
+				renderer.enabled = true;
 			}
 		}
 	}

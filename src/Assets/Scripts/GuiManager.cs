@@ -12,7 +12,7 @@ public class GuiManager : UnityEngine.MonoBehaviour
     {
         if (GuiManager.ifShowAntThing)
         {
-            if (!(this.characterControllerComponenet.Hp <= 0))
+            if (this.characterControllerComponenet.Hp > 0)
             {
                 UnityEngine.GUI.Box(new UnityEngine.Rect(20, 0, 150, 40), "HP " + this.characterControllerComponenet.Hp.ToString());
                 UnityEngine.GUI.Box(new UnityEngine.Rect(170, 0, 100, 40), "Ammo " + this.characterControllerComponenet.Ammo.ToString());

@@ -42,7 +42,7 @@ public class enemyManager : MonoBehaviour
 	public virtual void rotation()
 	{
 		enemyRotationVector = characterRefrence.transform.position - transform.position;
-		if (!(enemyRotationVector.y < 0))
+		if (enemyRotationVector.y >= 0)
 		{
 			enemyRotationAngle = Vector3.Angle(enemyRotationVector, new Vector3(1, 0, 0));
 		}
@@ -75,9 +75,9 @@ public class enemyManager : MonoBehaviour
 		rotation();
 		if (whatKindOfEnemyAmI == 0)
 		{
-			if (!(characterRefrence.localScale.x > onInstantiateCharacterScale))
+			if (characterRefrence.localScale.x <= onInstantiateCharacterScale)
 				transform.position = transform.position + (characterRefrence.position - transform.position).normalized*walkingSpeed;
-			else if (!(transform.position.magnitude >= 17))
+			else if (transform.position.magnitude < 17)
 				transform.position = transform.position - (characterRefrence.transform.position - transform.position).normalized*walkingSpeed;
 		}
 		else
@@ -86,7 +86,7 @@ public class enemyManager : MonoBehaviour
 		}
 		if (amIEnemy)
 		{
-			if (!((transform.position - characterRefrence.transform.position).magnitude >= depthOfFear))
+			if ((transform.position - characterRefrence.transform.position).magnitude < depthOfFear)
 				ifReadyForFear = true;
 		}
 	}

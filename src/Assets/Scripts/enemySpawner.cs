@@ -82,7 +82,7 @@ public class enemySpawner : MonoBehaviour
 	{
 		RandomeNum = Random.insideUnitCircle;
 		randomeFloatNum = Random.Range(minAndMaxOfScaleRandomizing.x, minAndMaxOfScaleRandomizing.y);
-		if (!(Time.time - lastTimeAnEnemyWasCreated < enemyGenerationTime))
+		if (Time.time - lastTimeAnEnemyWasCreated >= enemyGenerationTime)
 		{
 			newEnemy = (Transform) Instantiate(enemyRefrence, RandomeNum*40f, transform.rotation);
 			newEnemy.transform.localScale = new Vector3(randomeFloatNum*mainCharacterScale.x, newEnemy.transform.localScale.y, newEnemy.transform.localScale.z);
@@ -260,7 +260,7 @@ public class enemySpawner : MonoBehaviour
 	public virtual void objectGenerator()
 	{
 		RandomeNum = Random.insideUnitCircle;
-		if (!(Time.time - lastTimeAnEnemyWasCreated < enemyGenerationTime))
+		if (Time.time - lastTimeAnEnemyWasCreated >= enemyGenerationTime)
 		{
 			newEnemy = (Transform) Instantiate(enemyRefrence, RandomeNum*40f, transform.rotation);
 			lastTimeAnEnemyWasCreated = Time.time;

@@ -26,7 +26,7 @@ public class pichup : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (!((transform.position - characterRefrence.transform.position).magnitude > 4.5f))
+		if ((transform.position - characterRefrence.transform.position).magnitude <= 4.5f)
 		{
 			if (state == 1)
 			{
@@ -74,7 +74,7 @@ public class pichup : MonoBehaviour
 		}
 		else
 		{
-			if (!(Time.frameCount - deathFrame <= deathDuration))
+			if (Time.frameCount - deathFrame > deathDuration)
 			{
 				ifAlive = true;
 				renderer.enabled = true;

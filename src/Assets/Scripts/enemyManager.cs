@@ -121,9 +121,4 @@ public class enemyManager : MonoBehaviour
 			}
 		}
 	}
-
-
-	public virtual void Main()
-	{
-	}
 }

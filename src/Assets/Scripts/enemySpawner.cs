@@ -277,10 +277,4 @@ public class enemySpawner : MonoBehaviour
 			}
 		}
 	}
-
-
-	public virtual void Main()
-	{
-		
-	}
 }

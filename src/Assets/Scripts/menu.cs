@@ -9,9 +9,4 @@ public class menu : MonoBehaviour
 		if (GUI.Button(new Rect(Screen.width/2 + 150, Screen.height/2, 200, 100), " play "))
 			Application.LoadLevel(1);
 	}
-
-
-	public virtual void Main()
-	{
-	}
 }

@@ -38,9 +38,4 @@ public class musicManager : MonoBehaviour
 		}
 
 	}
-
-
-	public virtual void Main()
-	{
-	}
 }

@@ -81,9 +81,4 @@ public class pichup : MonoBehaviour
 			}
 		}
 	}
-
-
-	public virtual void Main()
-	{
-	}
 }

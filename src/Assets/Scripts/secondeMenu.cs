@@ -18,9 +18,4 @@ public class secondeMenu : MonoBehaviour
 		if (Time.frameCount - i == 150)
 			Application.LoadLevel(2);
 	}
-
-
-	public virtual void Main()
-	{
-	}
 }
